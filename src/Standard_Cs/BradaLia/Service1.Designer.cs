@@ -1,7 +1,4 @@
 using System.ComponentModel;
-using System.ServiceProcess;
-
-using System.Configuration.Install;
 
 namespace BradaLia
 {
