@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ServiceProcess;
-
 using System.Configuration.Install;
 
 namespace BradaLia
